@@ -64,7 +64,7 @@ using UnityEngine;
                 transform.parent = bus.transform;
                 gameObject.SetActive(false);
             } 
-            else if(collision.DropPassenger){                
+            else if(MaleCollision.DropPassenger){                
                 if (Gender == gender.Female) {
                     
                     GetComponent<Animation>().Play ("walk");
