@@ -34,7 +34,7 @@ public static class Host {
 			for (int i = Math.Max (1, (int)Math.Round (seconds * 60)); i > 0; i--)
 				Engine.Frame ();
 		else {
-			Console.WriteLine ("unknown command: " + line + " (click NAME, key " + string.Join ("|", Enum.GetNames<KeyCode> ()) + ", enter TAG, wait SECONDS)");
+			Console.WriteLine ("unknown command: " + line + " (click NAME, key NAME, enter TAG, wait SECONDS)");
 			return;
 		}
 		Console.WriteLine (Status ());

@@ -49,8 +49,8 @@ public static class Scenes {
 		views.MainCam = Make ("MainCam");
 		views.MainCam1 = Make ("MainCam1");
 		views.Drop = signs.Drop;
-		views.M = Passenger<PassengerScript> ("M", new Vector3 (10, 0, 2));
-		views.MD = Passenger<PassengerScript> ("MD", new Vector3 (-10, 0, 4));
+		views.M = Passenger<PassengerScript> ("M", new Vector3 (-10, 0, 2));
+		views.MD = Passenger<PassengerScript> ("MD", new Vector3 (10, 0, 4));
 		views.M.Gender = views.MD.Gender = PassengerScript.gender.Male;
 		Passenger<PoliceScript> ("Police", new Vector3 (0, 0, 12)).Gender = PoliceScript.gender.Male;
 		bus.AddComponent<GlowCubeCar3> ().GloCube = Enumerable.Range (0, 4).Select (i => Trigger ("Cube" + i, "GloCube")).ToArray ();

@@ -200,12 +200,13 @@ public class JobTests {
 	[Fact]
 	public void PassengerWalksToNearerDoorBoardsThenIdlesAndHides () {
 		ToLevel ();
+		Run ("wait 3.5");
 		var bus = Obj ("Bus");
 		var m = Obj ("M");
 		bus.GetComponent<Rigidbody> ().velocity = new Vector3 (1, 2, 3);
 		Run ("enter pickm", "wait 1");
 		Assert.Equal ("maleWalk", m.GetComponent<Animation> ().clip);
-		Assert.InRange (Vector3.Distance (m.transform.position, Obj ("Door2").transform.position), 5.6f, 5.8f);
+		Assert.InRange (Vector3.Distance (m.transform.position, Obj ("Door1").transform.position), 5.6f, 5.8f);
 		Assert.Equal (new Vector3 (0, 2, 0), bus.GetComponent<Rigidbody> ().velocity);
 		Run ("wait 1.5");
 		Assert.True (!m.activeSelf && m.transform.parent == bus.transform);
